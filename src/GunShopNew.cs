@@ -34,8 +34,7 @@ public class GunShopNew : MonoBehaviour
     void Start()
     {
         _tp = _digitalStore.GetComponent<TweenPosition>();
-        // Only the bullet count is loaded here, so the coin label keeps its scene text until the
-        // first purchase writes to it.
+        _availableTotalCoins.text = "" + PlayerPrefs.GetInt("total_coin");
         _availableBullets.text = "" + PlayerPrefs.GetInt("Total_BULLETS");
         if (PlayerPrefs.GetInt("Gun_unlock_1") == 1)
         {
@@ -92,10 +91,9 @@ public class GunShopNew : MonoBehaviour
 
             if (Physics.Raycast(_ray, out hit, 100f))
             {
-                // Tapping the first gun's buy button does nothing; BuyARGun is reached only
-                // through other callers.
                 if (hit.collider.gameObject == _buyAR)
                 {
+                    BuyARGun();
                 }
                 if (hit.collider.gameObject == _selectAR)
                 {

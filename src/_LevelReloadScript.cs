@@ -121,10 +121,9 @@ public class _LevelReloadScript : MonoBehaviour {
 
 	public void onPrevClick()
 	{
-		// This needs a scene name that is a plain number; a name with a letter prefix makes
-		// int.Parse throw.
-		if ((int.Parse(SceneManager.GetActiveScene().name) - 1) > 0) {
-			SceneManager.LoadScene((int.Parse(SceneManager.GetActiveScene().name) - 1).ToString());
+		// The number after the one-letter prefix, less one, is the previous level, e.g. "T3" gives 2.
+		if ((int.Parse(SceneManager.GetActiveScene().name.Substring(1)) - 1) > 0) {
+			SceneManager.LoadScene(SceneManager.GetActiveScene().name.Substring(0, 1) + (int.Parse(SceneManager.GetActiveScene().name.Substring(1)) - 1).ToString());
 		}
 	}
 

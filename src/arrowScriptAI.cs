@@ -225,7 +225,7 @@ public class arrowScriptAI : MonoBehaviour
 					GetComponent<Rigidbody> ().velocity = Vector3.zero;
 					transform.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 					isStuck = true;
-					GameObject rt = (GameObject)Instantiate (gameManager.GetComponent<shooot> ().risingText, arrowCam.transform.position + new Vector3 (0, -3, 3), arrowCam.transform.rotation);
+					GameObject rt = (GameObject)Instantiate (gameManager.GetComponent<shoootAI> ().risingText, arrowCam.transform.position + new Vector3 (0, -3, 3), arrowCam.transform.rotation);
 					rt.transform.name = "rt";
 					rt.GetComponent<TextMesh> ().text = "Missed. 0 Points";
 			isCollisionOccured = true;

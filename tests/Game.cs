@@ -1,5 +1,6 @@
 // Helpers shared by the tests: a fresh engine per test, and the level scene of the example.
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -28,9 +29,62 @@ public abstract class Game
 		Load("T3");
 	}
 
+	/// <summary>The level-end buttons' script, on the complete dialog.</summary>
+	protected static _LevelReloadScript Reload()
+	{
+		return Find<DailogBoxScript>("DialogBox").levelCompletedDialog.GetComponent<_LevelReloadScript>();
+	}
+
 	protected static T Find<T>(string name) where T : class
 	{
 		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	/// <summary>
+	/// A shop screen: a button with a box for each GameObject field of the shop script, a label for
+	/// each TextMesh, and the insufficient-coin panel as its _digitalStore.
+	/// </summary>
+	protected static T Shop<T>() where T : MonoBehaviour, new()
+	{
+		new GameObject("ShopCamera") { tag = "MainCamera" }.AddComponent<Camera>();
+		var panel = new GameObject("InsufficientCoin");
+		panel.AddComponent<TweenPosition>().to = new Vector3(0f, 5f, 0f);
+		var coins = new GameObject("CoinPanel");
+		coins.AddComponent<AudioSource>();
+		coins.AddComponent<InsufficientCoinInShop>()._insufficientCoin = panel;
+		var shop = new GameObject("Shop").AddComponent<T>();
+		int i = 0;
+		foreach (FieldInfo f in typeof(T).GetFields())
+		{
+			if (f.Name == "_digitalStore") f.SetValue(shop, panel);
+			else if (f.FieldType == typeof(TextMesh)) f.SetValue(shop, new GameObject(f.Name).AddComponent<TextMesh>());
+			else if (f.FieldType == typeof(GameObject)) f.SetValue(shop, Button(f.Name, new Vector3(2f * i++, 0f, 10f)));
+		}
+		Host.Frame();
+		return shop;
+	}
+
+	protected static GameObject Button(string name, Vector3 position)
+	{
+		var button = new GameObject(name);
+		button.transform.position = position;
+		Host.Box(button.AddComponent<Collider>(), new Vector3(1f, 1f, 1f));
+		return button;
+	}
+
+	/// <summary>Turns the main camera to face the object and taps the middle of the screen.</summary>
+	protected static void Tap(string name)
+	{
+		Camera.main.transform.position = GameObject.Find(name).transform.position - new Vector3(0f, 0f, 5f);
+		Host.Pointer(400f, 240f, true);
+		Host.Frame();
+		Host.Pointer(400f, 240f, false);
+		Host.Frame();
+	}
+
+	protected static string Text(string name)
+	{
+		return Find<TextMesh>(name).text;
 	}
 
 	protected static readonly Vector3 Ahead = new Vector3(0f, 2.2f, 0.4f);
