@@ -13,6 +13,8 @@ public abstract class Game
 	{
 		Host.Reset();
 		Scenes.Register();
+		new GameObject("AdMobManager").AddComponent<AdMobManager>();
+		GoogleMobileAds.Api.InterstitialAd.Shown = 0;
 	}
 
 	/// <summary>Loads a scene by name and runs its first frame.</summary>
@@ -22,11 +24,50 @@ public abstract class Game
 		Host.Frames(2);
 	}
 
-	/// <summary>Builds a level scene in place of a registered one and runs its first frame.</summary>
+	/// <summary>Builds a level scene under that name and runs its first frame.</summary>
+	protected static void Level(string scene, Action<GameObject> score, params Vector3[] targets)
+	{
+		Host.Scene(scene, () => Scenes.Level(score, targets));
+		Load(scene);
+	}
+
 	protected static void Level(Action<GameObject> score, params Vector3[] targets)
 	{
-		Host.Scene("T3", () => Scenes.Level(score, targets));
+		Level("T3", score, targets);
+	}
+
+	protected static void AiLevel(Action<GameObject> score, params Vector3[] targets)
+	{
+		Host.Scene("T3", () => Scenes.Level(score, targets, true));
 		Load("T3");
+	}
+
+	/// <summary>Puts _ArrowBassedScore on scoreManager with that many arrows.</summary>
+	protected static Action<GameObject> Arrows(int count)
+	{
+		return score => score.AddComponent<_ArrowBassedScore>().noOfArrows = count;
+	}
+
+	/// <summary>Loads a level with what mark builds ahead of the bow, and fires one arrow at it.</summary>
+	protected static void ShootAt(Action mark)
+	{
+		Level(score => { Arrows(3)(score); mark(); });
+		Scenes.Shoot();
+		Host.Frames(70);
+	}
+
+	/// <summary>An object at a world position, under a parent if one is given.</summary>
+	protected static GameObject Make(string name, Vector3 at, GameObject parent = null)
+	{
+		var go = new GameObject(name);
+		go.transform.parent = parent?.transform;
+		go.transform.position = at;
+		return go;
+	}
+
+	protected static string Scene()
+	{
+		return SceneManager.GetActiveScene().name;
 	}
 
 	/// <summary>The level-end buttons' script, on the complete dialog.</summary>
@@ -64,10 +105,10 @@ public abstract class Game
 		return shop;
 	}
 
-	protected static GameObject Button(string name, Vector3 position)
+	/// <summary>An object with a one-unit box collider.</summary>
+	protected static GameObject Button(string name, Vector3 position, GameObject parent = null)
 	{
-		var button = new GameObject(name);
-		button.transform.position = position;
+		var button = Make(name, position, parent);
 		Host.Box(button.AddComponent<Collider>(), new Vector3(1f, 1f, 1f));
 		return button;
 	}
@@ -87,5 +128,5 @@ public abstract class Game
 		return Find<TextMesh>(name).text;
 	}
 
-	protected static readonly Vector3 Ahead = new Vector3(0f, 2.2f, 0.4f);
+	protected static readonly Vector3 Ahead = new Vector3(0f, 2.2f, 0.4f), OffLine = new Vector3(0f, 2.2f, 10f);
 }
