@@ -82,9 +82,22 @@ public abstract class Game
 	}
 
 	/// <summary>
-	/// A shop screen: a button with a box for each GameObject field of the shop script, a label for
-	/// each TextMesh, and the insufficient-coin panel as its _digitalStore.
+	/// Adds the script, with a new one-unit box named after each of its GameObject fields, set
+	/// apart along x, and a new label for each TextMesh field.
 	/// </summary>
+	protected static T Add<T>(GameObject go) where T : MonoBehaviour, new()
+	{
+		var script = go.AddComponent<T>();
+		int i = 0;
+		foreach (FieldInfo f in typeof(T).GetFields())
+		{
+			if (f.FieldType == typeof(TextMesh)) f.SetValue(script, new GameObject(f.Name).AddComponent<TextMesh>());
+			else if (f.FieldType == typeof(GameObject)) f.SetValue(script, Button(f.Name, new Vector3(2f * i++, 0f, 10f)));
+		}
+		return script;
+	}
+
+	/// <summary>A shop screen, with the insufficient-coin panel as its _digitalStore.</summary>
 	protected static T Shop<T>() where T : MonoBehaviour, new()
 	{
 		new GameObject("ShopCamera") { tag = "MainCamera" }.AddComponent<Camera>();
@@ -93,14 +106,8 @@ public abstract class Game
 		var coins = new GameObject("CoinPanel");
 		coins.AddComponent<AudioSource>();
 		coins.AddComponent<InsufficientCoinInShop>()._insufficientCoin = panel;
-		var shop = new GameObject("Shop").AddComponent<T>();
-		int i = 0;
-		foreach (FieldInfo f in typeof(T).GetFields())
-		{
-			if (f.Name == "_digitalStore") f.SetValue(shop, panel);
-			else if (f.FieldType == typeof(TextMesh)) f.SetValue(shop, new GameObject(f.Name).AddComponent<TextMesh>());
-			else if (f.FieldType == typeof(GameObject)) f.SetValue(shop, Button(f.Name, new Vector3(2f * i++, 0f, 10f)));
-		}
+		var shop = Add<T>(new GameObject("Shop"));
+		typeof(T).GetField("_digitalStore").SetValue(shop, panel);
 		Host.Frame();
 		return shop;
 	}
@@ -109,8 +116,17 @@ public abstract class Game
 	protected static GameObject Button(string name, Vector3 position, GameObject parent = null)
 	{
 		var button = Make(name, position, parent);
-		Host.Box(button.AddComponent<Collider>(), new Vector3(1f, 1f, 1f));
+		button.AddComponent<Collider>();
 		return button;
+	}
+
+	/// <summary>Gives the object a path of its own, from where it stands to 10 units along x.</summary>
+	protected static GameObject OnPath(GameObject go, string pathName)
+	{
+		var path = go.AddComponent<iTweenPath>();
+		path.pathName = pathName;
+		path.nodes.AddRange(new[] { go.transform.position, go.transform.position + new Vector3(10f, 0f, 0f) });
+		return go;
 	}
 
 	/// <summary>Turns the main camera to face the object and taps the middle of the screen.</summary>
