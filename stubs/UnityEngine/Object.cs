@@ -15,9 +15,8 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<object, object>();
-			GameObject copy = Clone(source, null, map);
+			GameObject copy = Clone((GameObject)original, null, map);
 			foreach (object o in map.Values)
 				if (o is Component c && !(c is Transform))
 					foreach (FieldInfo f in Host.Fields(c.GetType()))
@@ -28,7 +27,7 @@ namespace UnityEngine
 			foreach (object o in map.Values)
 				if (o is MonoBehaviour mb)
 					Host.Call(mb, "Awake");
-			return original is GameObject ? copy : (Object)map[original];
+			return copy;
 		}
 
 		static GameObject Clone(GameObject source, Transform parent, Dictionary<object, object> map)
