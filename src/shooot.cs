@@ -89,7 +89,7 @@ public class shooot : MonoBehaviour {
 	void Update () {
 
 		// Only touches more than 200 pixels above the bottom edge draw the bow.
-		if (Input.GetMouseButton (0) && !isLevelfailed && !isLevelCompleted && !isPaused) {
+		if (Input.GetMouseButton (0) && !isShooting && !isLevelfailed && !isLevelCompleted && !isPaused) {
 			if(Input.mousePosition.y>200)
 			{
 			if (_isDownReady) {

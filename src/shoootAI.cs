@@ -76,7 +76,7 @@ public class shoootAI : MonoBehaviour
 				scoreManagerObj = GameObject.Find("scoreManager");
 		}
 
-		void FixedUpdate ()
+		void Update ()
 		{
 				
 				switch (gameState) {
@@ -138,7 +138,7 @@ public class shoootAI : MonoBehaviour
 								_isOverReady =false;
 					}
 					
-					if (Input.GetMouseButton (0) &&  !isAILevelfailed && !isAILevelCompleted) {
+					if (Input.GetMouseButton (0) && !isShooting && !isAILevelfailed && !isAILevelCompleted) {
 							if (_isDownReady) {
 									print("<color=green>11111111111111111</color>");
 									_isDownReady = false;

@@ -51,6 +51,20 @@ public class LevelTests : Game
 		return Find<UILabel>(name).text;
 	}
 
+	/// <summary>Fires, holds past the draw while the arrow flies, lets go, waits, then taps once.</summary>
+	static void HoldWhileTheArrowFliesThenTap()
+	{
+		Scenes.Shoot();
+		Host.Pointer(400f, 300f, true);
+		Host.Frames(100);
+		Host.Pointer(400f, 300f, false);
+		Scenes.Land();
+		Host.Pointer(400f, 300f, true);
+		Host.Frame();
+		Host.Pointer(400f, 300f, false);
+		Host.Frame();
+	}
+
 	[Fact]
 	public void HoldingDrawsTheBowAndReleaseAfterBowStringFires()
 	{
@@ -89,6 +103,9 @@ public class LevelTests : Game
 		Reload().onPauseClick();
 		Scenes.Shoot();
 		Assert.Null(GameObject.Find("Arrow"));
+		Level(Arrows(3), Ahead, OffLine);
+		HoldWhileTheArrowFliesThenTap();
+		Assert.Equal(1, _ArrowBassedScore.noOfHittedArrows);
 	}
 
 	[Fact]
@@ -254,6 +271,9 @@ public class LevelTests : Game
 		Assert.True(shoootAI.isAILevelCompleted);
 		Assert.True(_CamRot.isSystemReady);
 		Assert.Equal("ArcheryTarget", GameObject.Find("Arrow").transform.parent.name);
+		AiLevel(score => score.AddComponent<ArrowBassedScoreAI>().noOfArrows = 3, Ahead, OffLine);
+		HoldWhileTheArrowFliesThenTap();
+		Assert.Equal(1, ArrowBassedScoreAI.noOfHittedArrows);
 	}
 
 	[Fact]
