@@ -8,7 +8,7 @@ public class _ModeLoader : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyUp (KeyCode.Escape)) {
 			onBackButtonClick();
 		}
 	}

@@ -34,6 +34,12 @@ public class MenuTests : Game
 			Host.Frame();
 			Assert.Equal(scene, Scene());
 		}
+		Load("targetLevelPage");
+		Host.Key(KeyCode.Escape, true);
+		Host.Frames(3);
+		Host.Key(KeyCode.Escape, false);
+		Host.Frame();
+		Assert.Equal("modePage", Scene());
 	}
 
 	[Fact]
