@@ -212,7 +212,9 @@ public class arrowScript : MonoBehaviour
 			// The cart is matched by name. The body stays non-kinematic until the next Update,
 			// which makes it kinematic because isStuck is set and istargetHit is false.
 			if (otherObject.transform.name == "cart") {
-					GetComponent<AudioSource> ().PlayOneShot (arrowHit);
+					if (PlayerPrefs.GetInt ("soundPref") == 0) {
+							GetComponent<AudioSource> ().PlayOneShot (arrowHit);
+					}
 					GetComponent<Rigidbody> ().velocity = Vector3.zero;
 					transform.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 					isStuck = true;
@@ -225,7 +227,9 @@ public class arrowScript : MonoBehaviour
 					StartCoroutine ("waitThree");
 			}
 			if (otherObject.transform.tag == "SpinWheel") {
-					GetComponent<AudioSource> ().PlayOneShot (arrowHit);
+					if (PlayerPrefs.GetInt ("soundPref") == 0) {
+							GetComponent<AudioSource> ().PlayOneShot (arrowHit);
+					}
 					GetComponent<Rigidbody> ().velocity = Vector3.zero;
 					GetComponent<Rigidbody> ().isKinematic = true;
 					transform.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
