@@ -86,10 +86,9 @@ public class arrowScript : MonoBehaviour
 					var tempVelo = GetComponent<Rigidbody> ().velocity;
 					var Xangle = 0.0f;
 					var zangle = 0.0f;
-					// Radians to degrees. Both angles are measured against +x, so velocity (10,
-					// 10, 0) gives a pitch of 45.
-					Xangle = Mathf.Atan2 (tempVelo.y, tempVelo.x) * 57.29578f;
-					zangle = Mathf.Atan2 (tempVelo.z, tempVelo.x) * 57.29578f;
+					// Both angles are measured against +x, so velocity (10, 10, 0) gives a pitch of 45.
+					Xangle = Mathf.Atan2 (tempVelo.y, tempVelo.x) * Mathf.Rad2Deg;
+					zangle = Mathf.Atan2 (tempVelo.z, tempVelo.x) * Mathf.Rad2Deg;
 					transform.eulerAngles = new Vector3 (0.0f, -zangle, Xangle);
 			}	
 			// Inside 20 units the camera follows. Beyond 30 the arrow scores as a miss. Between

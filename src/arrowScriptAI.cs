@@ -95,10 +95,9 @@ public class arrowScriptAI : MonoBehaviour
 				Vector3 tempVelo=GetComponent<Rigidbody>().velocity;
 				float Xangle=0.0f;
 				float zangle=0.0f;
-				// 57.29578 converts radians to degrees. Both angles are taken against +x, so
-				// velocity (10, 10, 0) gives a pitch of 45.
-				Xangle = Mathf.Atan2(tempVelo.y,tempVelo.x) * 57.29578f;
-				zangle=Mathf.Atan2(tempVelo.z,tempVelo.x) * 57.29578f;
+				// Both angles are taken against +x, so velocity (10, 10, 0) gives a pitch of 45.
+				Xangle = Mathf.Atan2(tempVelo.y,tempVelo.x) * Mathf.Rad2Deg;
+				zangle=Mathf.Atan2(tempVelo.z,tempVelo.x) * Mathf.Rad2Deg;
 				transform.eulerAngles = new Vector3(0.0f,-zangle,Xangle);
 			}	
 			// All distances are measured from this fixed world point. Within 20 units the arrow
