@@ -153,7 +153,7 @@ public class shoootAI : MonoBehaviour
 									
 									_isOnceShoot = false;
 									_isOverReady = true;
-									fovAkt = fovAkt -= 0.5f;
+									fovAkt -= 0.5f;
 									fovAkt = Mathf.Clamp (fovAkt, fovMin , fovMax);
 									aimCam.fieldOfView = fovAkt;
 									aimCam.transform.GetChild(4).gameObject.GetComponent<Animator>().SetTrigger("hitTrigger");
