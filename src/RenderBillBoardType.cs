@@ -1,8 +1,3 @@
-#region
-
-
-#endregion
-
 /// <summary>
 /// Values are 0, 1, 2 by order; reordering changes serialized values.
 /// </summary>
